@@ -5,30 +5,302 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Diagnostics;
 using System.Windows.Forms;
-using RenbeViaTyu100;
+using KenKenTyu100;
 using Microsoft.Web.WebView2;
 using Microsoft.Web.WebView2.WinForms;
 using WMPLib;
 using AxWMPLib;
 using Microsoft.Win32;
-using RenbeViaTyuPLUS260G;
-using RenbeViaTyuPLUS260G6;
-using RenbeViaTyuPLUS260G4;
-using RenbeViaTyuPLUS260G10;
-using RenbeViaTyuPLUS260G11;
-using RenbeViaTyuPLUS260G12;
-using RenbeViaTyuPLUS260G13;
-using RenbeViaTyuPLUS260G15;
-using RenbeViaTyuPLUS260G16;
-using RenbeViaTyuPLUS260G18;
-using RenbeViaTyuPLUS260G22;
-using ElviDor4;
+using KenKenTyuPLUS260G;
+using KenKenTyuPLUS260G11;
 
 
 namespace ElviDor
 {
 	public partial class addOB1366B1S3 : Form
 	{
+		private string[] main_line = new string[0x27];
+		private string[] main_subline = new string[0x27];
+		// Memo 1 uses mdata[1..10], mText[1..3] and fSize1; memo 2 mdata[11..20], mText[4..6] and fSize2.
+		private int[] mdata = new int[21];
+		private string[] mText = new string[7];
+		private float fSize1;
+		private float fSize2;
+		private KenKenTyuPLUS260E4.FormMemo1 fm1;
+		private KenKenTyuPLUS260E4.FormMemo2 fm2;
+		// Slot 0 is the number called now, slots 1-3 the numbers shown as waiting.
+		private string[] d_Display_c = { "", "", "", "" };
+		private Button[] slotButtons;
+		private string bouYoTXT1;
+		private string bouYoTXT2;
+		private string yomi01;
+		private string yomi02;
+		private int diff;
+		private int BLKcounter;
+		private int NumBlink;
+		private int resolution;
+		private int origi_reso;
+		private FormDSP formDSP;
+		private FormDSP1280 formDSP1280;
+		private int mot_Comb3;
+		private int befor_mot3;
+		private int mot_Comb10;
+		private string Form_Color;
+		private string resultExit;
+		private string reStart_value;
+		private int iCount;
+		private int ss_timing;
+		private int SShow;
+		private string up_path;
+
+		public addOB1366B1S3()
+		{
+			InitializeComponent();
+			slotButtons = new Button[] { button1002, button1007, button1008, button1009 };
+		}
+
+		/// <summary>
+		/// Reads the settings, builds both displays (the one Resolution names shown on the last
+		/// screen) in large letters and brings back the memos that were open.
+		/// </summary>
+		private void addOB1366B1S3_Load(object sender, EventArgs e)
+		{
+			iCount = Screen.AllScreens.Length;
+			main_textRead();
+			main_readdataSet();
+			origi_reso = resolution;
+			reStart_value = BoardCommon.RestartSignature(main_subline);
+			if (iCount == 1)
+			{
+				mot_Comb10 = 0;
+			}
+			formDSP = new FormDSP();
+			formDSP1280 = new FormDSP1280();
+			formDSP.BigLetters();
+			formDSP1280.BigLetters();
+			if (resolution == 0)
+			{
+				formDSP.ShowOn(this);
+			}
+			else
+			{
+				formDSP1280.ShowOn(this);
+			}
+			formDSP.textBox81.Text = Form_Color;
+			formDSP1280.textBox81.Text = Form_Color;
+			subDSP_moji();
+			operat_moji();
+			Mask_the_picture();
+			button1020.Enabled = SShow != 0;
+			timer3.Interval = ss_timing;
+			textBox61.Text = "設定：" + ss_timing.ToString();
+			if (mText[1] == "opened")
+			{
+				MEMO1_Load();
+			}
+			if (mText[4] == "opened")
+			{
+				MEMO2_Load();
+			}
+		}
+
+		private void main_textRead()
+		{
+			BoardCommon.ReadSettings(main_line, main_subline);
+		}
+
+		private void main_readdataSet()
+		{
+			befor_mot3 = mot_Comb3;
+			Form_Color = main_subline[3];
+			bouYoTXT1 = main_subline[5];
+			bouYoTXT2 = main_subline[6];
+			NumBlink = int.Parse(main_subline[7]);
+			ss_timing = int.Parse(main_subline[8]);
+			mot_Comb10 = int.Parse(main_subline[9]);
+			up_path = main_subline[10];
+			SShow = int.Parse(main_subline[11]);
+			mot_Comb3 = int.Parse(main_subline[13]);
+			resolution = int.Parse(main_subline[15]);
+			fSize1 = BoardCommon.ReadMemo(main_subline[28], main_subline[29], mdata, 1, mText, 1);
+			fSize2 = BoardCommon.ReadMemo(main_subline[30], main_subline[31], mdata, 11, mText, 4);
+		}
+
+		private void decision_btn_Flag()
+		{
+			textBox1011.Focus();
+			textBox1011.SelectAll();
+		}
+
+		/// <summary>
+		/// Stops a blink still running and puts back the normal colours.
+		/// </summary>
+		private void enter_blink_off()
+		{
+			timer2.Enabled = false;
+			formDSP.NumberColors(Color.Yellow, Color.White);
+			formDSP1280.NumberColors(Color.Yellow, Color.White);
+		}
+
+		private void koushinTIME()
+		{
+			textBox66.Text = DateTime.Now.ToString("HH:mm:ss");
+		}
+
+		/// <summary>
+		/// A typed number that differs from the one called now sets diff.
+		/// </summary>
+		private void d_set_max()
+		{
+			if (textBox1011.Text != "" && textBox1011.Text != d_Display_c[0])
+			{
+				diff = 1;
+			}
+		}
+
+		/// <summary>
+		/// A new number takes slot 0; the numbers shown move down a slot and the last drops off.
+		/// </summary>
+		private void d_set_wait()
+		{
+			if (diff == 1)
+			{
+				Array.Copy(d_Display_c, 0, d_Display_c, 1, d_Display_c.Length - 1);
+				d_Display_c[0] = textBox1011.Text;
+			}
+		}
+
+		/// <summary>
+		/// Shows the slots on the slot buttons and on both displays.
+		/// </summary>
+		private void operat_moji()
+		{
+			for (int i = 0; i < d_Display_c.Length; i++)
+			{
+				slotButtons[i].Text = d_Display_c[i];
+			}
+			formDSP.ShowNumbers(d_Display_c);
+			formDSP1280.ShowNumbers(d_Display_c);
+		}
+
+		private void subDSP_moji()
+		{
+			formDSP.label1.Text = main_subline[2];
+			formDSP1280.label1.Text = main_subline[2];
+		}
+
+		private void PlaySound()
+		{
+			BoardCommon.PlaySound();
+		}
+
+		/// <summary>
+		/// Clears the slots from mot_Comb3 on and the input box.
+		/// </summary>
+		private void Batch_finished()
+		{
+			for (int i = mot_Comb3; i < d_Display_c.Length; i++)
+			{
+				d_Display_c[i] = "";
+			}
+			textBox1011.Text = "";
+			operat_moji();
+		}
+
+		private void Mask_the_picture()
+		{
+			if (main_subline[12].Substring(0, 1) == "1")
+			{
+				pictureBox5.BringToFront();
+			}
+			else
+			{
+				pictureBox5.SendToBack();
+			}
+		}
+
+		/// <summary>
+		/// A slot button clears its slot: that patient is done.
+		/// </summary>
+		private void slotButton_Click(object sender, EventArgs e)
+		{
+			d_Display_c[Array.IndexOf(slotButtons, sender)] = "";
+			operat_moji();
+		}
+
+		// 点滅：奇数は点滅色、偶数は通常色（addOB1366Video の timer2_Tick と同じ）
+		private void timer2_Tick(object sender, EventArgs e)
+		{
+			if (BLKcounter % 2 != 0)
+			{
+				FlashPlace();
+			}
+			else
+			{
+				(resolution == 0 ? formDSP : formDSP1280).NumberColors(Color.Yellow, Color.White);
+			}
+			if (BLKcounter == 0)
+			{
+				timer2.Enabled = false;
+			}
+			else
+			{
+				BLKcounter -= 1;
+			}
+		}
+
+		private void FlashPlace()
+		{
+			(resolution == 0 ? formDSP : formDSP1280).NumberColors(Color.Red, Color.Red);
+		}
+
+		private void timer3_Tick(object sender, EventArgs e)
+		{
+			timer3.Stop();
+			CaptureSelect();
+		}
+
+		/// <summary>
+		/// Captures the patient display: the second screen when there are two or more.
+		/// </summary>
+		private void CaptureSelect()
+		{
+			textBox66.Text = "更新時間";
+			BoardCommon.Capture(this, iCount >= 2 ? 1 : 0, up_path, mot_Comb10, pictureBox3, Button1001);
+		}
+
+		private void button1015_Click(object sender, EventArgs e)
+		{
+			MEMO1_Load();
+		}
+
+		private void button1016_Click(object sender, EventArgs e)
+		{
+			MEMO2_Load();
+		}
+
+		/// <summary>
+		/// Opens memo 1 unless it is open, as the video boards do, with this board's closed
+		/// defaults (460,0 300x120).
+		/// </summary>
+		private void MEMO1_Load()
+		{
+			if (fm1 == null || fm1.IsDisposed)
+			{
+				fm1 = new KenKenTyuPLUS260E4.FormMemo1();
+				fSize1 = BoardCommon.OpenMemo(fm1, fm1.textBox1, mdata, 1, mText, 1, fSize1, new int[] { 460, 0, 300, 120, 255, 255, 128, 0, 0, 0 });
+			}
+		}
+
+		private void MEMO2_Load()
+		{
+			if (fm2 == null || fm2.IsDisposed)
+			{
+				fm2 = new KenKenTyuPLUS260E4.FormMemo2();
+				fSize2 = BoardCommon.OpenMemo(fm2, fm2.textBox1, mdata, 11, mText, 4, fSize2, new int[] { 800, 0, 300, 120, 255, 192, 255, 0, 0, 0 });
+			}
+		}
+
 		private void dataSet_and_wight()
 		{
 			// Positions are clamped to the screen of this form, keeping at least 100 px
@@ -323,7 +595,7 @@ namespace ElviDor
 		{
 			// button1003 and button1023 open the same dialog. Which one is sent back depends on
 			// whether the text is still the default "待ち時間".
-			RenbeViaTyu100.WaitingTimeBoard waitingTimeBoard = new RenbeViaTyu100.WaitingTimeBoard();
+			KenKenTyu100.WaitingTimeBoard waitingTimeBoard = new KenKenTyu100.WaitingTimeBoard();
 			waitingTimeBoard.strParam = button1003.Text;
 			waitingTimeBoard.ShowDialog(this);
 			button1003.Text = waitingTimeBoard.strParam;
@@ -350,7 +622,7 @@ namespace ElviDor
 
 		private void button1023_Click(object sender, EventArgs e)
 		{
-			RenbeViaTyu100.WaitingTimeBoard waitingTimeBoard = new RenbeViaTyu100.WaitingTimeBoard();
+			KenKenTyu100.WaitingTimeBoard waitingTimeBoard = new KenKenTyu100.WaitingTimeBoard();
 			waitingTimeBoard.strParam = button1003.Text;
 			waitingTimeBoard.ShowDialog(this);
 			button1003.Text = waitingTimeBoard.strParam;
@@ -382,7 +654,7 @@ namespace ElviDor
 
 		private void button1005_Click(object sender, EventArgs e)
 		{
-			RenbeViaTyu100.ConfigBoard configBoard = new RenbeViaTyu100.ConfigBoard();
+			KenKenTyu100.ConfigBoard configBoard = new KenKenTyu100.ConfigBoard();
 			configBoard.ShowDialog(this);
 			configBoard.Dispose();
 			// Settings are reloaded from the file after the dialog closes, so both reads must come
@@ -422,7 +694,7 @@ namespace ElviDor
 			// offered an immediate exit.
 			if (resultExit != reStart_value)
 			{
-				RenbeViaTyuPLUS260G.ConfirmExit confirmExit = new RenbeViaTyuPLUS260G.ConfirmExit();
+				KenKenTyuPLUS260G.ConfirmExit confirmExit = new KenKenTyuPLUS260G.ConfirmExit();
 				confirmExit.button3.BackColor = Color.LightCoral;
 				confirmExit.textBox1.BackColor = Color.MistyRose;
 				confirmExit.textBox1.TextAlign = HorizontalAlignment.Left;
@@ -448,7 +720,7 @@ namespace ElviDor
 
 		private void button1019_Click(object sender, EventArgs e)
 		{
-			RenbeViaTyuPLUS260G.ConfirmExit confirmExit = new RenbeViaTyuPLUS260G.ConfirmExit();
+			KenKenTyuPLUS260G.ConfirmExit confirmExit = new KenKenTyuPLUS260G.ConfirmExit();
 			confirmExit.button3.BackColor = Color.DarkSeaGreen;
 			confirmExit.textBox1.BackColor = Color.PaleGoldenrod;
 			confirmExit.textBox1.TextAlign = HorizontalAlignment.Left;
@@ -489,7 +761,7 @@ namespace ElviDor
 
 		private void button1006_Click(object sender, EventArgs e)
 		{
-			RenbeViaTyuPLUS260G.ConfirmExit confirmExit = new RenbeViaTyuPLUS260G.ConfirmExit();
+			KenKenTyuPLUS260G.ConfirmExit confirmExit = new KenKenTyuPLUS260G.ConfirmExit();
 			confirmExit.button3.BackColor = Color.CadetBlue;
 			confirmExit.textBox1.BackColor = Color.LightBlue;
 			confirmExit.textBox1.TextAlign = HorizontalAlignment.Center;
@@ -527,8 +799,8 @@ namespace ElviDor
 				{
 					// A failed copy only shows a message. The form still closes afterwards.
 					Button1001.Focus();
-					RenbeViaTyuPLUS260G11.CheckMessage checkMessage = new RenbeViaTyuPLUS260G11.CheckMessage();
-					checkMessage.textBox1.Text = "スマホで確認用の画像（番号案内.jpg）を保存できません。" + Environment.NewLine + "設定でOneDrive内のフォルダーを指定しているか確認し、direction_board.jpgがTelbeDex.exeと同じ場所にあるかも確認してください。" + Environment.NewLine + "また保存先への書き込み権限の可能性もあります。あわせて確認ください。";
+					KenKenTyuPLUS260G11.CheckMessage checkMessage = new KenKenTyuPLUS260G11.CheckMessage();
+					checkMessage.textBox1.Text = "スマホで確認用の画像（番号案内.jpg）を保存できません。" + Environment.NewLine + "設定でOneDrive内のフォルダーを指定しているか確認し、direction_board.jpgがKenKenTyuPLUS260K.exeと同じ場所にあるかも確認してください。" + Environment.NewLine + "また保存先への書き込み権限の可能性もあります。あわせて確認ください。";
 					checkMessage.ShowDialog(this);
 				}
 			}

@@ -17,6 +17,267 @@ namespace KenKenTyuLight150A
 {
     public partial class OB1366Video : Form
     {
+        private string[] main_line = new string[0x27];
+        private string[] main_subline = new string[0x27];
+        // Memo 1 uses mdata[1..10], mText[1..3] and fSize1; memo 2 mdata[11..20], mText[4..6] and fSize2.
+        private int[] mdata = new int[21];
+        private string[] mText = new string[7];
+        private float fSize1;
+        private float fSize2;
+        private FormMemo1 fm1;
+        private FormMemo2 fm2;
+        // Slot 0 is the number called now, slots 1-8 the numbers shown as waiting.
+        private string[] d_Display_c = { "", "", "", "", "", "", "", "", "" };
+        private Button[] slotButtons;
+        private string bouYoTXT1;
+        private string bouYoTXT2;
+        private string yomi01;
+        private string yomi02;
+        private int diff;
+        private int BLKcounter;
+        private int NumBlink;
+        private int resolution;
+        private int origi_reso;
+        private FormDSP formDSP;
+        private FormDSP1280 formDSP1280;
+        private int mot_Comb3;
+        private int befor_mot3;
+        private int mot_Comb10;
+        private string Form_Color;
+        private string resultExit;
+        private string reStart_value;
+        private int iCount;
+        private int ss_timing;
+        private int SShow;
+        private string up_path;
+
+        public OB1366Video()
+        {
+            InitializeComponent();
+            slotButtons = new Button[] { button1002, button1007, button1008, button1009, button1010, button1011, button1012, button1013, button1014 };
+        }
+
+        /// <summary>
+        /// Reads the settings, builds both displays (the one Resolution names shown on the last
+        /// screen), starts the video and brings back the memos that were open.
+        /// </summary>
+        private void OB1366Video_Load(object sender, EventArgs e)
+        {
+            iCount = Screen.AllScreens.Length;
+            main_textRead();
+            main_readdataSet();
+            origi_reso = resolution;
+            reStart_value = BoardCommon.RestartSignature(main_subline);
+            if (iCount == 1)
+            {
+                mot_Comb10 = 0;
+            }
+            formDSP = new FormDSP();
+            formDSP1280 = new FormDSP1280();
+            if (resolution == 0)
+            {
+                formDSP.ShowOn(this);
+            }
+            else
+            {
+                formDSP1280.ShowOn(this);
+            }
+            formDSP.textBox81.Text = Form_Color;
+            formDSP1280.textBox81.Text = Form_Color;
+            string video = Path.Combine(BoardCommon.basePath, "mp4Video", main_subline[14]);
+            axWindowsMediaPlayer1.URL = video;
+            formDSP.axWindowsMediaPlayer2.URL = video;
+            formDSP1280.axWindowsMediaPlayer3.URL = video;
+            subDSP_moji();
+            operat_moji();
+            Mask_the_picture();
+            button1022.Enabled = SShow != 0;
+            timer4.Interval = ss_timing;
+            textBox61.Text = "設定：" + ss_timing.ToString();
+            if (mText[1] == "opened")
+            {
+                MEMO1_Load();
+            }
+            if (mText[4] == "opened")
+            {
+                MEMO2_Load();
+            }
+        }
+
+        private void main_textRead()
+        {
+            BoardCommon.ReadSettings(main_line, main_subline);
+        }
+
+        private void main_readdataSet()
+        {
+            befor_mot3 = mot_Comb3;
+            Form_Color = main_subline[3];
+            textBox15.Text = main_line[4].Substring(30);
+            bouYoTXT1 = main_subline[5];
+            bouYoTXT2 = main_subline[6];
+            NumBlink = int.Parse(main_subline[7]);
+            ss_timing = int.Parse(main_subline[8]);
+            mot_Comb10 = int.Parse(main_subline[9]);
+            up_path = main_subline[10];
+            SShow = int.Parse(main_subline[11]);
+            mot_Comb3 = int.Parse(main_subline[13]);
+            resolution = int.Parse(main_subline[15]);
+            fSize1 = BoardCommon.ReadMemo(main_subline[28], main_subline[29], mdata, 1, mText, 1);
+            fSize2 = BoardCommon.ReadMemo(main_subline[30], main_subline[31], mdata, 11, mText, 4);
+        }
+
+        private void decision_btn_Flag()
+        {
+            textBox1011.Focus();
+            textBox1011.SelectAll();
+        }
+
+        private void enter_blink_off()
+        {
+            timer2.Enabled = false;
+            formDSP.NumberColors(Color.Yellow, Color.White);
+            formDSP1280.NumberColors(Color.Yellow, Color.White);
+        }
+
+        private void koushinTIME()
+        {
+            textBox66.Text = DateTime.Now.ToString("HH:mm:ss");
+        }
+
+        /// <summary>
+        /// A typed number that differs from the one called now sets diff.
+        /// </summary>
+        private void d_set_max()
+        {
+            if (textBox1011.Text != "" && textBox1011.Text != d_Display_c[0])
+            {
+                diff = 1;
+            }
+        }
+
+        private void d_set_wait()
+        {
+            if (diff == 1)
+            {
+                d_Display_c[0] = textBox1011.Text;
+            }
+        }
+
+        /// <summary>
+        /// A new whole number n is followed by n+1, n+2, … in the waiting slots.
+        /// </summary>
+        private void wait_No9()
+        {
+            int n;
+            if (diff == 1 && int.TryParse(d_Display_c[0], out n))
+            {
+                for (int i = 1; i < d_Display_c.Length; i++)
+                {
+                    d_Display_c[i] = (n + i).ToString();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Shows the slots on the slot buttons and on both displays.
+        /// </summary>
+        private void operat_moji()
+        {
+            for (int i = 0; i < d_Display_c.Length; i++)
+            {
+                slotButtons[i].Text = d_Display_c[i];
+            }
+            formDSP.ShowNumbers(d_Display_c);
+            formDSP1280.ShowNumbers(d_Display_c);
+        }
+
+        private void subDSP_moji()
+        {
+            formDSP.label1.Text = main_subline[2];
+            formDSP1280.label1.Text = main_subline[2];
+        }
+
+        private void PlaySound()
+        {
+            BoardCommon.PlaySound();
+        }
+
+        /// <summary>
+        /// Clears the slots from mot_Comb3 on and the input box.
+        /// </summary>
+        private void Batch_finished()
+        {
+            for (int i = mot_Comb3; i < d_Display_c.Length; i++)
+            {
+                d_Display_c[i] = "";
+            }
+            textBox1011.Text = "";
+            operat_moji();
+        }
+
+        private void Mask_the_picture()
+        {
+            checkBox1.Checked = main_subline[12].Substring(0, 1) == "1";
+        }
+
+        /// <summary>
+        /// A slot button clears its slot: that patient is done.
+        /// </summary>
+        private void slotButton_Click(object sender, EventArgs e)
+        {
+            d_Display_c[Array.IndexOf(slotButtons, sender)] = "";
+            operat_moji();
+        }
+
+        // 点滅：奇数は点滅色、偶数は通常色（addOB1366Video の timer2_Tick と同じ）
+        private void timer2_Tick(object sender, EventArgs e)
+        {
+            if (BLKcounter % 2 != 0)
+            {
+                FlashPlace();
+            }
+            else
+            {
+                (resolution == 0 ? formDSP : formDSP1280).NumberColors(Color.Yellow, Color.White);
+            }
+            if (BLKcounter == 0)
+            {
+                timer2.Enabled = false;
+            }
+            else
+            {
+                BLKcounter -= 1;
+            }
+        }
+
+        private void FlashPlace()
+        {
+            (resolution == 0 ? formDSP : formDSP1280).NumberColors(Color.Red, Color.Red);
+        }
+
+        private void timer4_Tick(object sender, EventArgs e)
+        {
+            timer4.Stop();
+            CaptureSelect();
+        }
+
+        /// <summary>
+        /// Captures the patient display: the second screen when there are two or more.
+        /// </summary>
+        private void CaptureSelect()
+        {
+            textBox66.Text = "更新時間";
+            if (iCount >= 2)
+            {
+                Secondary_Num_Capture();
+            }
+            else
+            {
+                Primary_Num_Capture();
+            }
+        }
+
         /// <summary>
         /// Captures the second monitor, so Screen.AllScreens must hold at least two entries or
         /// indexing throws. The bitmap takes that screen's own size and offset, so a screen placed
@@ -195,7 +456,7 @@ namespace KenKenTyuLight150A
         }
         private void button1033_Click(object sender, EventArgs e)
         {
-            axWindowsMediaPlayer1.settings.mute = true;
+            axWindowsMediaPlayer1.settings.mute = false;
             if (resolution == 0)
             {
                 formDSP.axWindowsMediaPlayer2.settings.mute = false;

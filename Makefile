@@ -1,0 +1,27 @@
+# Builds the program folder out/ (the program, its stand-ins and data files) and runs the program
+# or the tests. The program runs with Mono under X: its own two-screen Xvfb when DISPLAY is unset.
+OUT := out
+SCREENS := -screen 0 1366x768x24 -screen 1 1366x768x24 +xinerama
+RUNNER := $(HOME)/.nuget/packages/xunit.runner.console/2.9.3/tools/net452/xunit.console.exe
+
+.PHONY: all build test run clean
+
+all: build
+
+build:
+	dotnet build src/KenKenTyuPLUS260K.csproj
+	dotnet build stubs/scrTyu015/scrTyu015.csproj -o $(OUT)/scrTyu
+	gcc -O2 -o $(OUT)/SilentPlayerKKT21.exe stubs/SilentPlayerKKT21.c
+	gcc -O2 -shared -fPIC -o $(OUT)/libkernel32stub.so stubs/kernel32.c
+
+test: build
+	dotnet build tests/KenKenTyu.Tests.csproj
+	cp $(OUT)/libkernel32stub.so tests/bin/
+	MONO_IOMAP=all xvfb-run -a -s "$(SCREENS)" mono $(RUNNER) tests/bin/KenKenTyu.Tests.dll -noshadow -parallel none
+
+run: build
+	cd $(OUT) && if [ -n "$$DISPLAY" ]; then MONO_IOMAP=all mono KenKenTyuPLUS260K.exe; \
+	else MONO_IOMAP=all xvfb-run -a -s "$(SCREENS)" mono KenKenTyuPLUS260K.exe; fi
+
+clean:
+	rm -rf $(OUT) tests/bin tests/obj src/obj stubs/*/bin stubs/*/obj

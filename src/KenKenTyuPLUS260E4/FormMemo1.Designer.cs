@@ -1,0 +1,41 @@
+namespace KenKenTyuPLUS260E4
+{
+    partial class FormMemo1
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.SuspendLayout();
+            // 
+            // textBox1
+            // 
+            this.textBox1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.textBox1.Multiline = true;
+            this.textBox1.Name = "textBox1";
+            this.textBox1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            // 
+            // FormMemo1
+            // 
+            this.ClientSize = new System.Drawing.Size(300, 105);
+            this.Controls.Add(this.textBox1);
+            this.Name = "FormMemo1";
+            this.ShowInTaskbar = false;
+            this.Text = "メモ1";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        public System.Windows.Forms.TextBox textBox1;
+    }
+}
