@@ -2,7 +2,7 @@
 # or the tests. The program runs with Mono under X: its own two-screen Xvfb when DISPLAY is unset.
 OUT := out
 SCREENS := -screen 0 1366x768x24 -screen 1 1366x768x24 +xinerama
-RUNNER := $(HOME)/.nuget/packages/xunit.runner.console/2.9.3/tools/net452/xunit.console.exe
+RUNNER = $(shell dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net452/xunit.console.exe
 
 .PHONY: all build test run clean
 
@@ -16,7 +16,7 @@ build:
 
 test: build
 	dotnet build tests/KenKenTyu.Tests.csproj
-	cp $(OUT)/libkernel32stub.so tests/bin/
+	cp -r $(OUT)/SilentPlayerKKT21.exe $(OUT)/libkernel32stub.so $(OUT)/scrTyu tests/bin/
 	MONO_IOMAP=all xvfb-run -a -s "$(SCREENS)" mono $(RUNNER) tests/bin/KenKenTyu.Tests.dll -noshadow -parallel none
 
 run: build

@@ -1,0 +1,112 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using KenKenTyu100;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Opens a board (or the splash) as the program does, drives it through its own controls and
+/// answers its dialogs. Every test starts from the shipped settings file.
+/// </summary>
+public abstract class BoardTest : IDisposable
+{
+    protected static readonly string Ini = Path.Combine(BoardCommon.basePath, "configPLUS260K.ini");
+    private static readonly string[] Shipped = File.ReadAllLines(Ini);
+    protected Form board;
+
+    protected BoardTest()
+    {
+        File.WriteAllLines(Ini, Shipped, Encoding.UTF8);
+    }
+
+    public void Dispose()
+    {
+        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+        {
+            f.Dispose();
+        }
+        File.WriteAllLines(Ini, Shipped, Encoding.UTF8);
+    }
+
+    /// <summary>Replaces settings lines by their label, e.g. "Mask_Pict_:1".</summary>
+    protected static void Setting(params string[] lines)
+    {
+        string[] all = File.ReadAllLines(Ini);
+        foreach (string line in lines)
+        {
+            all[Array.FindIndex(all, l => l.Substring(0, 11) == line.Substring(0, 11))] = line;
+        }
+        File.WriteAllLines(Ini, all, Encoding.UTF8);
+    }
+
+    protected Form Open(Type boardType, params string[] settings)
+    {
+        Setting(settings);
+        board = (Form)Activator.CreateInstance(boardType);
+        board.Show();
+        Application.DoEvents();
+        return board;
+    }
+
+    protected T Field<T>(string name, object owner = null)
+    {
+        owner = owner ?? board;
+        return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+    }
+
+    protected void Click(string button)
+    {
+        Field<Button>(button).PerformClick();
+    }
+
+    /// <summary>Types a number into the input box and presses 決定.</summary>
+    protected void Call(string number)
+    {
+        Field<TextBox>("textBox1011").Text = number;
+        Click("Button1001");
+    }
+
+    /// <summary>The display that Resolution names.</summary>
+    protected FormDSP Live
+    {
+        get { return Field<int>("resolution") == 0 ? Field<FormDSP>("formDSP") : Field<FormDSP1280>("formDSP1280"); }
+    }
+
+    protected string[] Slots
+    {
+        get { return Field<string[]>("d_Display_c"); }
+    }
+
+    /// <summary>Answers the next dialog of type T, once it is shown, with act.</summary>
+    protected static void Answer<T>(Action<T> act) where T : Form
+    {
+        Timer timer = new Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+            if (f != null)
+            {
+                timer.Dispose();
+                act(f);
+            }
+        };
+        timer.Start();
+    }
+
+    /// <summary>Lets the program's timers run until the condition holds (10 s at most).</summary>
+    protected static bool WaitFor(Func<bool> condition)
+    {
+        Stopwatch watch = Stopwatch.StartNew();
+        while (!condition() && watch.ElapsedMilliseconds < 10000)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(20);
+        }
+        return condition();
+    }
+}
