@@ -110,3 +110,20 @@ public abstract class BoardTest : IDisposable
         return condition();
     }
 }
+
+/// <summary>The four boards with code, or those whose names hold a word (Video, B1S3, add).</summary>
+public class BoardsAttribute : Xunit.Sdk.DataAttribute
+{
+    private readonly string part;
+
+    public BoardsAttribute(string part = "")
+    {
+        this.part = part;
+    }
+
+    public override System.Collections.Generic.IEnumerable<object[]> GetData(MethodInfo testMethod)
+    {
+        return new[] { typeof(KenKenTyuLight150A.OB1366Video), typeof(KenKenTyuLight150A.addOB1366Video), typeof(ElviDor.OBoard1366B1S3), typeof(ElviDor.addOB1366B1S3) }
+            .Where(t => t.Name.Contains(part)).Select(t => new object[] { t });
+    }
+}

@@ -1,0 +1,60 @@
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using KenKenTyu100;
+using Xunit;
+
+// Job 1: the splash checks the files, reads the settings, starts the helper and opens the board.
+public class StartupTests : BoardTest
+{
+    private static int Helpers()
+    {
+        return Process.GetProcessesByName("SilentPlayerKKT21").Length;
+    }
+
+    [Fact]
+    public void The_board_of_line_1_opens_with_the_helper_running_until_it_closes()
+    {
+        Setting("Board_Type:01待ち番型", "SilentPlay:1");
+        int running = -1;
+        Answer<OperationBoard1366>(b => { running = Helpers(); b.Close(); });
+        Loading loading = new Loading();
+        loading.Show();
+        Assert.Equal(1, running);
+        Assert.Equal(0, Helpers());
+        Assert.True(loading.IsDisposed);
+    }
+
+    [Fact]
+    public void A_missing_file_is_reported_and_the_program_ends_before_the_board()
+    {
+        string wav = Path.Combine(BoardCommon.basePath, "sample.wav");
+        File.Move(wav, wav + ".away");
+        try
+        {
+            int messages = 0;
+            Answer<Form>(m => { messages++; m.DialogResult = DialogResult.OK; });
+            Loading loading = new Loading();
+            loading.Show();
+            Assert.Equal(1, messages);
+            Assert.Equal(0, Helpers());
+            Assert.True(loading.IsDisposed);
+        }
+        finally
+        {
+            File.Move(wav + ".away", wav);
+        }
+    }
+
+    [Fact]
+    public void An_unknown_board_type_gives_the_settings_message_and_the_program_ends()
+    {
+        Setting("Board_Type:99不明", "SilentPlay:0");
+        int messages = 0;
+        Answer<Form>(m => { messages++; m.DialogResult = DialogResult.OK; });
+        Loading loading = new Loading();
+        loading.Show();
+        Assert.Equal(1, messages);
+        Assert.True(loading.IsDisposed);
+    }
+}
