@@ -17,7 +17,7 @@ public class MemoAndDisplayTests : BoardTest
         Open(type);
         Click("button1015");
         FormMemo1 memo = Field<FormMemo1>("fm1");
-        memo.textBox1.Text = "発熱外来\r\n午後のみ";
+        memo.textBox1.Text = "発熱外来\n午後のみ"; // a line break as Mono's TextBox holds a typed one
         Answer<ConfirmExit>(c => c.button3.PerformClick());
         Click("button1006");
         string[] saved = File.ReadAllLines(Ini);

@@ -16,11 +16,12 @@ public class StartupTests : BoardTest
     public void The_board_of_line_1_opens_with_the_helper_running_until_it_closes()
     {
         Setting("Board_Type:01待ち番型", "SilentPlay:1");
+        int before = Helpers();
         int running = -1;
         Answer<OperationBoard1366>(b => { running = Helpers(); b.Close(); });
         Loading loading = new Loading();
         loading.Show();
-        Assert.Equal(1, running);
+        Assert.Equal(before + 1, running);
         Assert.Equal(0, Helpers());
         Assert.True(loading.IsDisposed);
     }

@@ -15,7 +15,7 @@ namespace KenKenTyuPLUS260E4
 
         private void InitializeComponent()
         {
-            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.textBox1 = new KenKenTyuPLUS260E4.MemoTextBox();
             this.SuspendLayout();
             // 
             // textBox1
@@ -36,6 +36,6 @@ namespace KenKenTyuPLUS260E4
             this.PerformLayout();
         }
 
-        public System.Windows.Forms.TextBox textBox1;
+        public KenKenTyuPLUS260E4.MemoTextBox textBox1;
     }
 }
