@@ -17,13 +17,15 @@ namespace KenKenTyu100
         }
 
         /// <summary>
-        /// Shows the display at the top left of the last screen, owned by the board.
+        /// Shows the display at the top left of the last screen, owned by the board, once the
+        /// board's message loop runs: Mono disables every form open when a modal loop starts, and
+        /// the board runs as Loading's dialog, so a display shown earlier would take no clicks.
         /// </summary>
         public void ShowOn(Form board)
         {
             Screen[] screens = Screen.AllScreens;
             Location = screens[screens.Length - 1].Bounds.Location;
-            Show(board);
+            board.BeginInvoke(new Action(() => Show(board)));
         }
 
         /// <summary>
@@ -90,8 +92,7 @@ namespace KenKenTyu100
 
         private void button1_Click(object sender, EventArgs e)
         {
-            SendToBack();
-            Owner.Activate();
+            Owner.BringToFront();
         }
     }
 }
