@@ -225,7 +225,7 @@ namespace ElviDor
             operat_moji();
         }
 
-        // 点滅：奇数は点滅色、偶数は通常色（OBoard1366B1S3 の timer2_Tick と同じ）
+        // Blink: odd counts show the flash colour, even ones the normal colours, as addOB1366Video's timer2_Tick does.
         private void timer2_Tick(object sender, EventArgs e)
         {
             if (BLKcounter % 2 != 0)

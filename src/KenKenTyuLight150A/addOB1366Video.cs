@@ -234,7 +234,7 @@ namespace KenKenTyuLight150A
             timer1.Start();
         }
 
-        // 点滅の点灯側（timer2_Tick）
+        // The flash half of timer2_Tick: the live display's numbers take the flash colour.
         private void FlashPlace()
         {
             (resolution == 0 ? formDSP : formDSP1280).NumberColors(Color.Red, Color.Red);
