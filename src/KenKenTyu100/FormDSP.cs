@@ -11,9 +11,13 @@ namespace KenKenTyu100
     /// </summary>
     public partial class FormDSP : Form
     {
+        // The waiting slots 1-8.
+        private TextBox[] boxes;
+
         public FormDSP()
         {
             InitializeComponent();
+            boxes = new TextBox[] { textBox1, textBox2, textBox3, textBox4, textBox5, textBox6, textBox7, textBox8 };
         }
 
         /// <summary>
@@ -33,7 +37,6 @@ namespace KenKenTyu100
         /// </summary>
         public void ShowNumbers(string[] d_Display_c)
         {
-            TextBox[] boxes = { textBox1, textBox2, textBox3, textBox4, textBox5, textBox6, textBox7, textBox8 };
             button11.Text = d_Display_c[0];
             for (int i = 1; i < d_Display_c.Length; i++)
             {
@@ -47,7 +50,7 @@ namespace KenKenTyu100
         public void NumberColors(Color called, Color waiting)
         {
             button11.ForeColor = called;
-            foreach (TextBox box in new TextBox[] { textBox1, textBox2, textBox3, textBox4, textBox5, textBox6, textBox7, textBox8 })
+            foreach (TextBox box in boxes)
             {
                 box.ForeColor = waiting;
             }
