@@ -14,6 +14,12 @@ namespace KenKenTyu100
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new Loading());
+            // The board runs as Loading's dialog and owns the displays, and none of them is
+            // disposed; Mono would finalize them at exit against forms and fonts already gone.
+            foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+            {
+                form.Dispose();
+            }
         }
     }
 }
