@@ -94,14 +94,19 @@ namespace ElviDor
 			button1020.Enabled = SShow != 0;
 			timer3.Interval = ss_timing;
 			textBox61.Text = "設定：" + ss_timing.ToString();
-			if (mText[1] == "opened")
+			// Mono disables every form open when the board's modal loop starts, so the memos that were
+			// open come back once that loop runs, as FormDSP.ShowOn does.
+			BeginInvoke(new Action(() =>
 			{
-				MEMO1_Load();
-			}
-			if (mText[4] == "opened")
-			{
-				MEMO2_Load();
-			}
+				if (mText[1] == "opened")
+				{
+					MEMO1_Load();
+				}
+				if (mText[4] == "opened")
+				{
+					MEMO2_Load();
+				}
+			}));
 		}
 
 		private void main_textRead()
