@@ -41,7 +41,7 @@ namespace ElviDor
             // 
             this.textBox1011.Font = new System.Drawing.Font("Yu Gothic UI", 36F);
             this.textBox1011.Location = new System.Drawing.Point(20, 20);
-            this.textBox1011.Size = new System.Drawing.Size(300, 72);
+            this.textBox1011.Size = new System.Drawing.Size(220, 72);
             this.textBox1011.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.textBox1011.Name = "textBox1011";
             // 
@@ -49,8 +49,8 @@ namespace ElviDor
             // 
             this.Button1001.BackColor = System.Drawing.Color.AliceBlue;
             this.Button1001.Font = new System.Drawing.Font("Yu Gothic UI", 20F);
-            this.Button1001.Location = new System.Drawing.Point(330, 20);
-            this.Button1001.Size = new System.Drawing.Size(150, 72);
+            this.Button1001.Location = new System.Drawing.Point(250, 20);
+            this.Button1001.Size = new System.Drawing.Size(100, 72);
             this.Button1001.Text = "決定";
             this.Button1001.Name = "Button1001";
             this.Button1001.Click += new System.EventHandler(this.Button1001_Click);
@@ -59,8 +59,8 @@ namespace ElviDor
             // 
             this.button1002.BackColor = System.Drawing.Color.AliceBlue;
             this.button1002.Font = new System.Drawing.Font("Yu Gothic UI", 60F);
-            this.button1002.Location = new System.Drawing.Point(20, 110);
-            this.button1002.Size = new System.Drawing.Size(460, 150);
+            this.button1002.Location = new System.Drawing.Point(20, 130);
+            this.button1002.Size = new System.Drawing.Size(460, 140);
             this.button1002.Name = "button1002";
             this.button1002.Click += new System.EventHandler(this.slotButton_Click);
             // 
@@ -248,22 +248,24 @@ namespace ElviDor
             // pictureBox3
             // 
             this.pictureBox3.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.pictureBox3.Location = new System.Drawing.Point(500, 20);
+            this.pictureBox3.Location = new System.Drawing.Point(500, 130);
             this.pictureBox3.Size = new System.Drawing.Size(400, 225);
             this.pictureBox3.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            // Mono loads an ImageLocation through one WebClient, which throws when the next capture comes during a load.
+            this.pictureBox3.WaitOnLoad = true;
             this.pictureBox3.Name = "pictureBox3";
             // 
             // pictureBox5
             // 
             this.pictureBox5.BackColor = System.Drawing.Color.Gray;
-            this.pictureBox5.Location = new System.Drawing.Point(500, 20);
+            this.pictureBox5.Location = new System.Drawing.Point(500, 130);
             this.pictureBox5.Size = new System.Drawing.Size(400, 225);
             this.pictureBox5.Name = "pictureBox5";
             // 
             // textBox61
             // 
             this.textBox61.Font = new System.Drawing.Font("Yu Gothic UI", 12F);
-            this.textBox61.Location = new System.Drawing.Point(680, 250);
+            this.textBox61.Location = new System.Drawing.Point(680, 360);
             this.textBox61.ReadOnly = true;
             this.textBox61.Size = new System.Drawing.Size(220, 30);
             this.textBox61.TabStop = false;

@@ -50,7 +50,7 @@ namespace KenKenTyuLight150A
             // 
             this.textBox1011.Font = new System.Drawing.Font("Yu Gothic UI", 36F);
             this.textBox1011.Location = new System.Drawing.Point(20, 20);
-            this.textBox1011.Size = new System.Drawing.Size(300, 72);
+            this.textBox1011.Size = new System.Drawing.Size(220, 72);
             this.textBox1011.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.textBox1011.Name = "textBox1011";
             this.textBox1011.TextChanged += new System.EventHandler(this.textBox1011_TextChanged);
@@ -59,8 +59,8 @@ namespace KenKenTyuLight150A
             // 
             this.Button1001.BackColor = System.Drawing.Color.AliceBlue;
             this.Button1001.Font = new System.Drawing.Font("Yu Gothic UI", 20F);
-            this.Button1001.Location = new System.Drawing.Point(330, 20);
-            this.Button1001.Size = new System.Drawing.Size(150, 72);
+            this.Button1001.Location = new System.Drawing.Point(250, 20);
+            this.Button1001.Size = new System.Drawing.Size(100, 72);
             this.Button1001.Text = "決定";
             this.Button1001.Name = "Button1001";
             this.Button1001.Click += new System.EventHandler(this.Button1001_Click);
@@ -69,8 +69,8 @@ namespace KenKenTyuLight150A
             // 
             this.label0.Font = new System.Drawing.Font("Yu Gothic UI", 28F);
             this.label0.ForeColor = System.Drawing.Color.Lime;
-            this.label0.Location = new System.Drawing.Point(482, 28);
-            this.label0.Size = new System.Drawing.Size(18, 56);
+            this.label0.Location = new System.Drawing.Point(352, 26);
+            this.label0.Size = new System.Drawing.Size(46, 56);
             this.label0.Text = "●";
             this.label0.Name = "label0";
             // 
@@ -78,8 +78,8 @@ namespace KenKenTyuLight150A
             // 
             this.button1002.BackColor = System.Drawing.Color.AliceBlue;
             this.button1002.Font = new System.Drawing.Font("Yu Gothic UI", 60F);
-            this.button1002.Location = new System.Drawing.Point(20, 110);
-            this.button1002.Size = new System.Drawing.Size(460, 150);
+            this.button1002.Location = new System.Drawing.Point(20, 130);
+            this.button1002.Size = new System.Drawing.Size(460, 140);
             this.button1002.Name = "button1002";
             this.button1002.Click += new System.EventHandler(this.slotButton_Click);
             // 
@@ -268,14 +268,14 @@ namespace KenKenTyuLight150A
             // 
             // axWindowsMediaPlayer1
             // 
-            this.axWindowsMediaPlayer1.Location = new System.Drawing.Point(500, 20);
+            this.axWindowsMediaPlayer1.Location = new System.Drawing.Point(500, 130);
             this.axWindowsMediaPlayer1.Size = new System.Drawing.Size(400, 225);
             this.axWindowsMediaPlayer1.Name = "axWindowsMediaPlayer1";
             // 
             // button1030
             // 
             this.button1030.Font = new System.Drawing.Font("Yu Gothic UI", 12F);
-            this.button1030.Location = new System.Drawing.Point(500, 250);
+            this.button1030.Location = new System.Drawing.Point(500, 360);
             this.button1030.Size = new System.Drawing.Size(95, 40);
             this.button1030.Text = "一時停止";
             this.button1030.Name = "button1030";
@@ -284,7 +284,7 @@ namespace KenKenTyuLight150A
             // button1039
             // 
             this.button1039.Font = new System.Drawing.Font("Yu Gothic UI", 12F);
-            this.button1039.Location = new System.Drawing.Point(500, 250);
+            this.button1039.Location = new System.Drawing.Point(500, 360);
             this.button1039.Size = new System.Drawing.Size(95, 40);
             this.button1039.Text = "再生";
             this.button1039.Name = "button1039";
@@ -294,7 +294,7 @@ namespace KenKenTyuLight150A
             // 
             this.button1032.BackColor = System.Drawing.Color.WhiteSmoke;
             this.button1032.Font = new System.Drawing.Font("Yu Gothic UI", 12F);
-            this.button1032.Location = new System.Drawing.Point(600, 250);
+            this.button1032.Location = new System.Drawing.Point(600, 360);
             this.button1032.Size = new System.Drawing.Size(95, 40);
             this.button1032.Text = "ミュート";
             this.button1032.Name = "button1032";
@@ -303,7 +303,7 @@ namespace KenKenTyuLight150A
             // button1033
             // 
             this.button1033.Font = new System.Drawing.Font("Yu Gothic UI", 12F);
-            this.button1033.Location = new System.Drawing.Point(700, 250);
+            this.button1033.Location = new System.Drawing.Point(700, 360);
             this.button1033.Size = new System.Drawing.Size(110, 40);
             this.button1033.Text = "ミュート解除";
             this.button1033.Name = "button1033";
@@ -312,29 +312,31 @@ namespace KenKenTyuLight150A
             // textBox15
             // 
             this.textBox15.Font = new System.Drawing.Font("Yu Gothic UI", 14F);
-            this.textBox15.Location = new System.Drawing.Point(500, 310);
+            this.textBox15.Location = new System.Drawing.Point(500, 410);
             this.textBox15.Size = new System.Drawing.Size(820, 40);
             this.textBox15.Name = "textBox15";
             // 
             // pictureBox3
             // 
             this.pictureBox3.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.pictureBox3.Location = new System.Drawing.Point(920, 20);
+            this.pictureBox3.Location = new System.Drawing.Point(920, 130);
             this.pictureBox3.Size = new System.Drawing.Size(400, 225);
             this.pictureBox3.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            // Mono loads an ImageLocation through one WebClient, which throws when the next capture comes during a load.
+            this.pictureBox3.WaitOnLoad = true;
             this.pictureBox3.Name = "pictureBox3";
             // 
             // pictureBox5
             // 
             this.pictureBox5.BackColor = System.Drawing.Color.Gray;
-            this.pictureBox5.Location = new System.Drawing.Point(920, 20);
+            this.pictureBox5.Location = new System.Drawing.Point(920, 130);
             this.pictureBox5.Size = new System.Drawing.Size(400, 225);
             this.pictureBox5.Name = "pictureBox5";
             // 
             // textBox61
             // 
             this.textBox61.Font = new System.Drawing.Font("Yu Gothic UI", 12F);
-            this.textBox61.Location = new System.Drawing.Point(1100, 250);
+            this.textBox61.Location = new System.Drawing.Point(1100, 360);
             this.textBox61.ReadOnly = true;
             this.textBox61.Size = new System.Drawing.Size(220, 30);
             this.textBox61.TabStop = false;
