@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -18,6 +19,7 @@ public abstract class BoardTest : IDisposable
     protected static readonly string Ini = Path.Combine(BoardCommon.basePath, "configPLUS260K.ini");
     private static readonly string[] Shipped = File.ReadAllLines(Ini);
     protected Form board;
+    private readonly List<Timer> answering = new List<Timer>();
 
     protected BoardTest()
     {
@@ -26,6 +28,7 @@ public abstract class BoardTest : IDisposable
 
     public void Dispose()
     {
+        answering.ForEach(t => t.Dispose());
         foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
         {
             f.Dispose();
@@ -82,27 +85,30 @@ public abstract class BoardTest : IDisposable
         get { return Field<string[]>("d_Display_c"); }
     }
 
-    /// <summary>Answers the next dialog of type T, once it is shown, with act.</summary>
-    protected static void Answer<T>(Action<T> act) where T : Form
+    /// <summary>Answers the next dialog of type T, once it is shown, with act; with every, each one.</summary>
+    protected void Answer<T>(Action<T> act, bool every = false) where T : Form
     {
+        List<Form> answered = new List<Form>();
         Timer timer = new Timer { Interval = 100 };
         timer.Tick += (s, e) =>
         {
-            T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+            T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && !answered.Contains(x));
             if (f != null)
             {
-                timer.Dispose();
+                answered.Add(f);
+                timer.Enabled = every;
                 act(f);
             }
         };
+        answering.Add(timer);
         timer.Start();
     }
 
-    /// <summary>Lets the program's timers run until the condition holds (10 s at most).</summary>
-    protected static bool WaitFor(Func<bool> condition)
+    /// <summary>Lets the program's timers run until the condition holds (10 s unless told).</summary>
+    protected static bool WaitFor(Func<bool> condition, int milliseconds = 10000)
     {
         Stopwatch watch = Stopwatch.StartNew();
-        while (!condition() && watch.ElapsedMilliseconds < 10000)
+        while (!condition() && watch.ElapsedMilliseconds < milliseconds)
         {
             Application.DoEvents();
             System.Threading.Thread.Sleep(20);

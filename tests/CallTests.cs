@@ -60,6 +60,7 @@ public class CallTests : BoardTest
     public void The_capture_saves_the_patient_screen_and_the_phone_image(Type type)
     {
         string phone = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+        File.Delete(Path.Combine(BoardCommon.basePath, "imgPS.jpg"));
         Open(type, "Phone_Use_:1", "Phone_Path:" + phone, "Cap_Timing:100");
         Call("12");
         Assert.Equal(DateTime.Now.ToString("HH:mm"), Field<TextBox>("textBox66").Text.Substring(0, 5));

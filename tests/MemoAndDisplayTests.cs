@@ -31,6 +31,22 @@ public class MemoAndDisplayTests : BoardTest
 
     [Theory]
     [Boards]
+    public void The_memos_at_their_default_spots_cover_no_control_of_the_board(Type type)
+    {
+        Open(type);
+        Click("button1015");
+        Click("button1016");
+        foreach (Form memo in new Form[] { Field<FormMemo1>("fm1"), Field<FormMemo2>("fm2") })
+        {
+            foreach (Control c in board.Controls)
+            {
+                Assert.False(c.Visible && board.RectangleToScreen(c.Bounds).IntersectsWith(memo.Bounds), c.Name + " lies under " + memo.Text);
+            }
+        }
+    }
+
+    [Theory]
+    [Boards]
     public void Resolution_1_shows_FormDSP1280_in_Form_Color_with_the_department(Type type)
     {
         Open(type, "Resolution:1", "Form_Color:Maroon");

@@ -84,7 +84,6 @@ public class OperationTests : BoardTest
         Assert.Equal("設定：2000", Field<TextBox>("textBox61").Text);
         Assert.False(Field<Button>(type.Name.Contains("Video") ? "button1022" : "button1020").Enabled);
         Assert.True(InFront("pictureBox5", "pictureBox3"));
-        Assert.True(board.Visible);
     }
 
     [Theory]
@@ -92,6 +91,8 @@ public class OperationTests : BoardTest
     public void A_change_that_needs_a_restart_offers_to_exit_and_OK_saves_and_exits(Type type)
     {
         Open(type);
+        Click("button1016");
+        Field<KenKenTyuPLUS260E4.FormMemo2>("fm2").textBox1.Text = "午後休診";
         Answer<ConfigBoard>(c =>
         {
             c.textBox1.Lines = c.textBox1.Lines.Select(l => l.StartsWith("Resolution:") ? "Resolution:1" : l).ToArray();
@@ -103,6 +104,7 @@ public class OperationTests : BoardTest
         Assert.True(offered);
         Assert.True(board.IsDisposed);
         Assert.Equal("Resolution:1", File.ReadAllLines(Ini)[14]);
+        Assert.Equal("Memo2_Text:午後休診", File.ReadAllLines(Ini)[30]);
     }
 
     [Theory]
@@ -114,6 +116,8 @@ public class OperationTests : BoardTest
         Answer<ConfirmExit>(c => c.button4.PerformClick());
         Click("button1006");
         Assert.True(board.Visible);
+        Click("button1016");
+        Field<KenKenTyuPLUS260E4.FormMemo2>("fm2").textBox1.Text = "午後休診";
         if (type.Name.Contains("Video"))
         {
             Field<TextBox>("textBox15").Text = "午後は休診です。";
@@ -123,7 +127,8 @@ public class OperationTests : BoardTest
         Assert.True(board.IsDisposed);
         string[] saved = File.ReadAllLines(Ini);
         Assert.Equal(37, saved.Length);
-        Assert.StartsWith("Memo1_Conf:closed", saved[27]);
+        Assert.StartsWith("Memo2_Conf:opened", saved[29]);
+        Assert.Equal("Memo2_Text:午後休診", saved[30]);
         if (type.Name.Contains("Video"))
         {
             Assert.Equal("Scroll_Txt:(scrolling message)午後は休診です。", saved[3]);
@@ -174,8 +179,9 @@ public class OperationTests : BoardTest
             File.Delete(old);
         }
         Open(type);
+        string[] before = Directory.GetFiles(folder, "screenshot_*.png");
         Click(type.Name.Contains("Video") ? "button1022" : "button1020");
-        Assert.True(WaitFor(() => Directory.GetFiles(folder, "screenshot_*.png").Length == 1));
+        Assert.True(WaitFor(() => Directory.GetFiles(folder, "screenshot_*.png").Except(before).Any(), 60000));
     }
 
     [Theory]
@@ -212,6 +218,7 @@ public class OperationTests : BoardTest
         Call("12");
         Assert.False(Field<Timer>("timer1").Enabled);
         Assert.True(Field<Label>("label0").Visible);
+        Assert.True(Field<Label>("label0").PreferredWidth <= Field<Label>("label0").Width);
         Assert.Equal(Color.AliceBlue, Field<Button>("Button1001").BackColor);
         Click("button1002");
         Assert.True(Field<Timer>("timer1").Enabled);

@@ -34,7 +34,7 @@ public class StartupTests : BoardTest
         try
         {
             int messages = 0;
-            Answer<Form>(m => { messages++; m.DialogResult = DialogResult.OK; });
+            Answer<Form>(m => { messages++; m.DialogResult = DialogResult.OK; }, true);
             Loading loading = new Loading();
             loading.Show();
             Assert.Equal(1, messages);
@@ -52,7 +52,7 @@ public class StartupTests : BoardTest
     {
         Setting("Board_Type:99不明", "SilentPlay:0");
         int messages = 0;
-        Answer<Form>(m => { messages++; m.DialogResult = DialogResult.OK; });
+        Answer<Form>(m => { messages++; m.DialogResult = DialogResult.OK; }, true);
         Loading loading = new Loading();
         loading.Show();
         Assert.Equal(1, messages);
