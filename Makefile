@@ -1,5 +1,6 @@
 # Builds the program folder out/ (the program, its stand-ins and data files) and runs the program
-# or the tests. The program runs with Mono under X: its own two-screen Xvfb when DISPLAY is unset.
+# or the tests. The program runs with Mono under X: its own two-screen Xvfb when DISPLAY is unset;
+# the tests on two screens side by side (tests/twoscreens.sh).
 OUT := out
 SCREENS := -screen 0 1366x768x24 -screen 1 1366x768x24 +xinerama
 # With no sound card, ALSA's default PCM is the null stand-in in stubs/ (the chime plays into nothing).
@@ -19,7 +20,7 @@ build:
 test: build
 	dotnet build tests/KenKenTyu.Tests.csproj
 	cp -r $(OUT)/SilentPlayerKKT21.exe $(OUT)/libkernel32stub.so $(OUT)/scrTyu tests/bin/
-	MONO_IOMAP=all $(NOSOUND) xvfb-run -a -s "$(SCREENS)" mono $(RUNNER) tests/bin/KenKenTyu.Tests.dll -noshadow -parallel none
+	MONO_IOMAP=all $(NOSOUND) xvfb-run -a -s "-screen 0 1366x768x24" sh tests/twoscreens.sh mono $(RUNNER) tests/bin/KenKenTyu.Tests.dll -noshadow -parallel none
 
 run: build
 	cd $(OUT) && if [ -n "$$DISPLAY" ]; then MONO_IOMAP=all $(NOSOUND) mono KenKenTyuPLUS260K.exe; \

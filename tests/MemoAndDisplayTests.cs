@@ -15,8 +15,12 @@ public class MemoAndDisplayTests : BoardTest
     public void An_open_memo_is_saved_on_exit_and_reopens_at_the_next_start(Type type)
     {
         Open(type);
+        Rectangle right = Screen.AllScreens[1].Bounds; // a second monitor right of the first
+        board.Location = right.Location;
         Click("button1015");
         FormMemo1 memo = Field<FormMemo1>("fm1");
+        memo.Location = new Point(right.X + 500, 100);
+        Rectangle where = memo.Bounds;
         memo.textBox1.Text = "発熱外来\n午後のみ"; // a line break as Mono's TextBox holds a typed one
         Answer<ConfirmExit>(c => c.button3.PerformClick());
         Click("button1006");
@@ -25,6 +29,7 @@ public class MemoAndDisplayTests : BoardTest
         Assert.Equal("Memo1_Text:発熱外来$|午後のみ", saved[28]);
         Open(type);
         Assert.True(Field<FormMemo1>("fm1").Visible);
+        Assert.Equal(where, Field<FormMemo1>("fm1").Bounds);
         Assert.Equal("発熱外来\r\n午後のみ", Field<FormMemo1>("fm1").textBox1.Text);
         Assert.Null(Field<FormMemo2>("fm2"));
     }

@@ -313,12 +313,14 @@ namespace ElviDor
             Screen curScreen = Screen.FromControl(this);
             int scrW = curScreen.Bounds.Width;
             int scrH = curScreen.Bounds.Height;
+            int scrX = curScreen.Bounds.X;
+            int scrY = curScreen.Bounds.Y;
 
             // Upper limits for a saved position: X at most 100 pixels and Y at most 30 pixels
             // short of the screen's right and bottom edges. On a 1366x768 screen that is X ≤ 1266
             // and Y ≤ 738.
-            int scrW_Cond = scrW - 100;
-            int scrH_Cond = scrH - 30;
+            int scrW_Cond = scrX + scrW - 100;
+            int scrH_Cond = scrY + scrH - 30;
 
             // A memo that was never opened or is already disposed falls to the else branch, which
             // stores fixed defaults marked "closed".
@@ -332,18 +334,18 @@ namespace ElviDor
                 // Clamped values are padded to five characters because the Conf line is built from
                 // fixed-width fields. int.Parse accepts the trailing spaces, so the later checks
                 // still read the padded text.
-                if (int.Parse(text_X) < 0)
+                if (int.Parse(text_X) < scrX)
                 {
-                    text_X = "0    ";
+                    text_X = scrX.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(text_X) > scrW_Cond)
                 {
                     text_X = scrW_Cond.ToString().PadRight(5, ' ');
                 }
 
-                if (int.Parse(text_Y) < 0)
+                if (int.Parse(text_Y) < scrY)
                 {
-                    text_Y = "0    ";
+                    text_Y = scrY.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(text_Y) > scrH_Cond)
                 {
@@ -352,8 +354,8 @@ namespace ElviDor
 
                 // Room left from the clamped position to the screen edge. The width and height are
                 // cut to fit it, e.g. X 1266 on a 1366-wide screen caps the width at 100.
-                int adMargeW = scrW - int.Parse(text_X);
-                int adMargeH = scrH - int.Parse(text_Y);
+                int adMargeW = scrX + scrW - int.Parse(text_X);
+                int adMargeH = scrY + scrH - int.Parse(text_Y);
 
                 if (adMargeW < int.Parse(text_W))
                 {
@@ -452,26 +454,26 @@ namespace ElviDor
                 string text_W = fm2.Width.ToString();
                 string text_L = fm2.Height.ToString();
 
-                if (int.Parse(text_X) < 0)
+                if (int.Parse(text_X) < scrX)
                 {
-                    text_X = "0    ";
+                    text_X = scrX.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(text_X) > scrW_Cond)
                 {
                     text_X = scrW_Cond.ToString().PadRight(5, ' ');
                 }
 
-                if (int.Parse(text_Y) < 0)
+                if (int.Parse(text_Y) < scrY)
                 {
-                    text_Y = "0    ";
+                    text_Y = scrY.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(text_Y) > scrH_Cond)
                 {
                     text_Y = scrH_Cond.ToString().PadRight(5, ' ');
                 }
 
-                int adMargeW = scrW - int.Parse(text_X);
-                int adMargeH = scrH - int.Parse(text_Y);
+                int adMargeW = scrX + scrW - int.Parse(text_X);
+                int adMargeH = scrY + scrH - int.Parse(text_Y);
 
                 if (adMargeW < int.Parse(text_W))
                 {

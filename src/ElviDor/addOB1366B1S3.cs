@@ -314,8 +314,10 @@ namespace ElviDor
 			Screen primaryScreen = Screen.FromControl(this);
 			int iScreenWidth = primaryScreen.Bounds.Width;
 			int iScreenHeight = primaryScreen.Bounds.Height;
-			int combIWidth = iScreenWidth - 100;
-			int combIHeight = iScreenHeight - 30;
+			int iScreenLeft = primaryScreen.Bounds.X;
+			int iScreenTop = primaryScreen.Bounds.Y;
+			int combIWidth = iScreenLeft + iScreenWidth - 100;
+			int combIHeight = iScreenTop + iScreenHeight - 30;
 			if (fm1 != null && !fm1.IsDisposed)
 			{
 				// Values stay as strings because they are written into fixed-width fields.
@@ -325,18 +327,18 @@ namespace ElviDor
 				string posY = fm1.Location.Y.ToString();
 				string width = fm1.Width.ToString();
 				string height = fm1.Height.ToString();
-				if (int.Parse(posX) < 0)
+				if (int.Parse(posX) < iScreenLeft)
 				{
-					posX = "0    ";
+					posX = iScreenLeft.ToString().PadRight(5, ' ');
 				}
 				// Example: on a 1920-wide screen, combIWidth is 1820, so X = 1850 becomes "1820 ".
 				if (int.Parse(posX) > combIWidth)
 				{
 					posX = combIWidth.ToString().PadRight(5, ' ');
 				}
-				if (int.Parse(posY) < 0)
+				if (int.Parse(posY) < iScreenTop)
 				{
-					posY = "0    ";
+					posY = iScreenTop.ToString().PadRight(5, ' ');
 				}
 				if (int.Parse(posY) > combIHeight)
 				{
@@ -344,8 +346,8 @@ namespace ElviDor
 				}
 				// Width and height are shrunk so the window ends at the screen edge. Example: X
 				// 1820 on a 1920 screen leaves 100, so a width of 300 is saved as "100  ".
-				int combWidth = iScreenWidth - int.Parse(posX);
-				int combHeight = iScreenHeight - int.Parse(posY);
+				int combWidth = iScreenLeft + iScreenWidth - int.Parse(posX);
+				int combHeight = iScreenTop + iScreenHeight - int.Parse(posY);
 				if (combWidth < int.Parse(width))
 				{
 					width = combWidth.ToString().PadRight(5, ' ');
@@ -398,24 +400,24 @@ namespace ElviDor
 				string posY = fm2.Location.Y.ToString();
 				string width = fm2.Width.ToString();
 				string height = fm2.Height.ToString();
-				if (int.Parse(posX) < 0)
+				if (int.Parse(posX) < iScreenLeft)
 				{
-					posX = "0    ";
+					posX = iScreenLeft.ToString().PadRight(5, ' ');
 				}
 				if (int.Parse(posX) > combIWidth)
 				{
 					posX = combIWidth.ToString().PadRight(5, ' ');
 				}
-				if (int.Parse(posY) < 0)
+				if (int.Parse(posY) < iScreenTop)
 				{
-					posY = "0    ";
+					posY = iScreenTop.ToString().PadRight(5, ' ');
 				}
 				if (int.Parse(posY) > combIHeight)
 				{
 					posY = combIHeight.ToString().PadRight(5, ' ');
 				}
-				int combWidth = iScreenWidth - int.Parse(posX);
-				int combHeight = iScreenHeight - int.Parse(posY);
+				int combWidth = iScreenLeft + iScreenWidth - int.Parse(posX);
+				int combHeight = iScreenTop + iScreenHeight - int.Parse(posY);
 				if (combWidth < int.Parse(width))
 				{
 					width = combWidth.ToString().PadRight(5, ' ');

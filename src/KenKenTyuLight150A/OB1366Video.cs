@@ -641,12 +641,13 @@ namespace KenKenTyuLight150A
         {
             // 画面サイズを取得する
             Screen s = Screen.FromControl(this);
-            // fx and fy are the largest saved left and top: screen size less 100 and 30. A memo
-            // dragged mostly off screen still comes back with a strip in reach.
-            int fx = (s.Bounds.Width) - 100;
-            int fy = (s.Bounds.Height) - 30;
-            int x = s.Bounds.Width;
-            int y = s.Bounds.Height;
+            // fx and fy are the largest saved left and top: the screen's right and bottom edges
+            // less 100 and 30. A memo dragged mostly off screen still comes back with a strip in
+            // reach.
+            int fx = (s.Bounds.Right) - 100;
+            int fy = (s.Bounds.Bottom) - 30;
+            int x = s.Bounds.Right;
+            int y = s.Bounds.Bottom;
 
 
 
@@ -659,17 +660,17 @@ namespace KenKenTyuLight150A
 
                 // The clamped strings are padded to 5 characters. int.Parse accepts trailing
                 // spaces by default, so they can be parsed again below.
-                if (int.Parse(strM1x) < 0)
+                if (int.Parse(strM1x) < s.Bounds.X)
                 {
-                    strM1x = "0    ";
+                    strM1x = s.Bounds.X.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(strM1x) > fx)
                 {
                     strM1x = fx.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(strM1y) < 0)
+                if (int.Parse(strM1y) < s.Bounds.Y)
                 {
-                    strM1y = "0    ";
+                    strM1y = s.Bounds.Y.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(strM1y) > fy)
                 {
@@ -738,17 +739,17 @@ namespace KenKenTyuLight150A
                 string strM2W = fm2.Width.ToString();
                 string strM2H = fm2.Height.ToString();
 
-                if (int.Parse(strM2x) < 0)
+                if (int.Parse(strM2x) < s.Bounds.X)
                 {
-                    strM2x = "0    ";
+                    strM2x = s.Bounds.X.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(strM2x) > fx)
                 {
                     strM2x = fx.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(strM2y) < 0)
+                if (int.Parse(strM2y) < s.Bounds.Y)
                 {
-                    strM2y = "0    ";
+                    strM2y = s.Bounds.Y.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(strM2y) > fy)
                 {

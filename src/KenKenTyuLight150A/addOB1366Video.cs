@@ -579,10 +579,12 @@ namespace KenKenTyuLight150A
             // プライマリディスプレイの解像度を取得
             int iWidth1 = myScreen.Bounds.Width;
             int iHeight1 = myScreen.Bounds.Height;
+            int iLeft1 = myScreen.Bounds.X;
+            int iTop1 = myScreen.Bounds.Y;
 
             //文字列で１００の長さ分回避
-            int lmax = iWidth1 - 100;
-            int tmax = iHeight1 - 30;
+            int lmax = iLeft1 + iWidth1 - 100;
+            int tmax = iTop1 + iHeight1 - 30;
 
             if (fm1 != null && !fm1.IsDisposed)
             {
@@ -601,8 +603,8 @@ namespace KenKenTyuLight150A
 
                 //特別対応（表示場所・サイズ調整処理）：Start
 
-                if (int.Parse(nLloc) < 0) {
-                    nLloc = "0    ";
+                if (int.Parse(nLloc) < iLeft1) {
+                    nLloc = iLeft1.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(nLloc) > lmax) {
                     // The left edge is clamped to the screen width minus 100, so at least 100
@@ -610,8 +612,8 @@ namespace KenKenTyuLight150A
                     // 1820.
                     nLloc = lmax.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(nTloc) < 0) {
-                    nTloc = "0    ";
+                if (int.Parse(nTloc) < iTop1) {
+                    nTloc = iTop1.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(nTloc) > tmax) {
                     // The top edge is clamped to the screen height minus 30. On a 1080-high
@@ -620,11 +622,11 @@ namespace KenKenTyuLight150A
                 }
 
                 // 両方フルサイズ以下に収まるよう調整
-                // nLoc + iCLocWidt <= iWidth1
-                // nTloc + iCLocHeig <= iHeight1
+                // nLoc + iCLocWidt <= iLeft1 + iWidth1
+                // nTloc + iCLocHeig <= iTop1 + iHeight1
 
-                int maxW = iWidth1 - int.Parse(nLloc);
-                int maxH = iHeight1 - int.Parse(nTloc);
+                int maxW = iLeft1 + iWidth1 - int.Parse(nLloc);
+                int maxH = iTop1 + iHeight1 - int.Parse(nTloc);
 
                 if (maxW < int.Parse(iCLocWidt)) {
                     iCLocWidt = maxW.ToString().PadRight(5, ' ');
@@ -715,25 +717,25 @@ namespace KenKenTyuLight150A
 
                 //特別対応（表示場所・サイズ調整処理）：Start
 
-                if (int.Parse(nLloc) < 0) {
-                    nLloc = "0    ";
+                if (int.Parse(nLloc) < iLeft1) {
+                    nLloc = iLeft1.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(nLloc) > lmax) {
                     nLloc = lmax.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(nTloc) < 0) {
-                    nTloc = "0    ";
+                if (int.Parse(nTloc) < iTop1) {
+                    nTloc = iTop1.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(nTloc) > tmax) {
                     nTloc = tmax.ToString().PadRight(5, ' ');
                 }
 
                 // 両方フルサイズ以下に収まるよう調整
-                // nLoc + iCLocWidt <= iWidth1
-                // nTloc + iCLocHeig <= iHeight1
+                // nLoc + iCLocWidt <= iLeft1 + iWidth1
+                // nTloc + iCLocHeig <= iTop1 + iHeight1
 
-                int maxW = iWidth1 - int.Parse(nLloc);
-                int maxH = iHeight1 - int.Parse(nTloc);
+                int maxW = iLeft1 + iWidth1 - int.Parse(nLloc);
+                int maxH = iTop1 + iHeight1 - int.Parse(nTloc);
 
                 if (maxW < int.Parse(iCLocWidt)) {
                     iCLocWidt = maxW.ToString().PadRight(5, ' ');
