@@ -27,6 +27,7 @@ public class MemoAndDisplayTests : BoardTest
         string[] saved = File.ReadAllLines(Ini);
         Assert.StartsWith("Memo1_Conf:opened", saved[27]);
         Assert.Equal("Memo1_Text:発熱外来$|午後のみ", saved[28]);
+        File.AppendAllText(Ini, "\r\n"); // an empty last line, as an editor may leave
         Open(type);
         Assert.True(Field<FormMemo1>("fm1").Visible);
         Assert.Equal(where, Field<FormMemo1>("fm1").Bounds);

@@ -1,5 +1,7 @@
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using KenKenTyu100;
 using Xunit;
@@ -16,6 +18,7 @@ public class StartupTests : BoardTest
     public void The_board_of_line_1_opens_with_the_helper_running_until_it_closes()
     {
         Setting("Board_Type:01待ち番型", "SilentPlay:1");
+        File.AppendAllText(Ini, "\r\n"); // an empty last line, as an editor may leave
         int before = Helpers();
         int running = -1;
         Answer<OperationBoard1366>(b => { running = Helpers(); b.Close(); });
@@ -24,6 +27,15 @@ public class StartupTests : BoardTest
         Assert.Equal(before + 1, running);
         Assert.Equal(0, Helpers());
         Assert.True(loading.IsDisposed);
+    }
+
+    [Fact]
+    public void A_settings_file_cut_short_is_let_go_after_the_failed_read()
+    {
+        File.WriteAllLines(Ini, File.ReadAllLines(Ini).Take(26));
+        MethodInfo read = typeof(Loading).GetMethod("Ini_File_Read", BindingFlags.Instance | BindingFlags.NonPublic);
+        Record.Exception(() => read.Invoke(new Loading(), null)); // line 27 is missing: the read throws
+        File.WriteAllText(Ini, ""); // a sharing violation while the reader holds the file
     }
 
     [Fact]

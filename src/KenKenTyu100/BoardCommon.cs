@@ -23,9 +23,9 @@ namespace KenKenTyu100
             int num = 1;
             using (StreamReader reader = new StreamReader(Path.Combine(basePath, "configPLUS260K.ini")))
             {
-                while ((main_line[num] = reader.ReadLine()) != null)
+                while (num < main_line.Length && (main_line[num] = reader.ReadLine()) != null)
                 {
-                    main_subline[num] = main_line[num].Substring(11);
+                    main_subline[num] = main_line[num].Substring(Math.Min(11, main_line[num].Length));
                     num++;
                 }
             }

@@ -184,28 +184,27 @@ namespace KenKenTyu100
         {
             int num = 1;
             this.TargetFile = System.IO.Path.Combine(this.basePath, "configPLUS260K.ini");
-            StreamReader reader = new StreamReader(this.TargetFile);
-            // main_line and main_subline hold 0x27 (39) slots and filling starts at index 1, so a
-            // settings file longer than 38 lines throws IndexOutOfRangeException here. Index 0 of
-            // both arrays is never written and stays null.
-            while ((this.main_line[num] = reader.ReadLine()) != null)
+            using (StreamReader reader = new StreamReader(this.TargetFile))
             {
-                // Every line, blank ones included, must be at least 11 characters long, or
-                // Substring(11) throws ArgumentOutOfRangeException. The first 11 characters are
-                // treated as a label and skipped.
-                this.main_subline[num] = this.main_line[num].Substring(11);
-                num++;
+                // main_line and main_subline hold 0x27 (39) slots and filling starts at index 1, so
+                // reading stops after 38 lines. Index 0 of both arrays is never written and stays
+                // null.
+                while (num < this.main_line.Length && (this.main_line[num] = reader.ReadLine()) != null)
+                {
+                    // The first 11 characters are treated as a label and skipped; a shorter line,
+                    // such as a blank one, leaves an empty value.
+                    this.main_subline[num] = this.main_line[num].Substring(Math.Min(11, this.main_line[num].Length));
+                    num++;
+                }
+                // The board type comes from the first line of the file, read from character 13 on (11
+                // skipped above, then 2 more). A file shorter than that throws.
+                this.OBtype = this.main_subline[1].Substring(2);
+                // Only the first character after the label on line 27 (0x1b) is kept. A file with
+                // fewer than 27 lines leaves this slot null, and the call throws
+                // NullReferenceException.
+                this.run_SilentP = this.main_subline[0x1b].Substring(0, 1);
+                reader.Close();
             }
-            // The board type comes from the first line of the file, read from character 13 on (11
-            // skipped above, then 2 more). A file shorter than that throws.
-            this.OBtype = this.main_subline[1].Substring(2);
-            // Only the first character after the label on line 27 (0x1b) is kept. A file with
-            // fewer than 27 lines leaves this slot null, and the call throws
-            // NullReferenceException.
-            this.run_SilentP = this.main_subline[0x1b].Substring(0, 1);
-            // The reader is closed only on this path. An exception in the loop above leaves the
-            // file handle open until the reader is finalized.
-            reader.Close();
         }
 
         private void InitializeComponent()
