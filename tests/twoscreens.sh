@@ -4,7 +4,7 @@
 # head at 0,0).
 d=$(mktemp)
 Xephyr -displayfd 3 -screen 1366x768+0+0 -screen 1366x768+1366+0 +xinerama 3>"$d" >/dev/null 2>&1 &
-while [ ! -s "$d" ]; do sleep 0.1; done
+while [ ! -s "$d" ]; do kill -0 $! 2>/dev/null || exit 1; sleep 0.1; done
 DISPLAY=:$(cat "$d") "$@"
 rc=$?
 kill $!
