@@ -8,8 +8,8 @@ namespace ElviDor
 {
     public partial class OBoard1366B1S3 : Form
     {
-        private string[] main_line = new string[0x27];
-        private string[] main_subline = new string[0x27];
+        private string[] main_line = new string[39];
+        private string[] main_subline = new string[39];
         // Memo 1 uses mdata[1..10], mText[1..3] and fSize1; memo 2 mdata[11..20], mText[4..6] and fSize2.
         private int[] mdata = new int[21];
         private string[] mText = new string[7];
@@ -329,7 +329,7 @@ namespace ElviDor
                 string text_X = fm1.Location.X.ToString();
                 string text_Y = fm1.Location.Y.ToString();
                 string text_W = fm1.Width.ToString();
-                string text_L = fm1.Height.ToString();
+                string text_H = fm1.Height.ToString();
 
                 // Clamped values are padded to five characters because the Conf line is built from
                 // fixed-width fields. int.Parse accepts the trailing spaces, so the later checks
@@ -361,9 +361,9 @@ namespace ElviDor
                 {
                     text_W = adMargeW.ToString().PadRight(5, ' ');
                 }
-                if (adMargeH < int.Parse(text_L))
+                if (adMargeH < int.Parse(text_H))
                 {
-                    text_L = adMargeH.ToString().PadRight(5, ' ');
+                    text_H = adMargeH.ToString().PadRight(5, ' ');
                 }
 
                 Color color_01 = fm1.textBox1.BackColor;
@@ -400,7 +400,7 @@ namespace ElviDor
                 main_line[28] = "Memo1_Conf:opened*PosX:" + text_X.PadRight(5, ' ') +
                                               "*PosY:" + text_Y.PadRight(5, ' ') +
                                               "*Widt:" + text_W.PadRight(5, ' ') +
-                                              "*Heig:" + text_L.PadRight(5, ' ') +
+                                              "*Heig:" + text_H.PadRight(5, ' ') +
                                               "*tBcR:" + text_R1.PadRight(3, ' ') +
                                               "*tBcG:" + text_G1.PadRight(3, ' ') +
                                               "*tBcB:" + text_B1.PadRight(3, ' ') +
@@ -421,7 +421,7 @@ namespace ElviDor
                 string text_XXX = "460";
                 string text_YY1 = "0";
                 string text_WWW = "300";
-                string text_YY2 = "120";
+                string text_HHH = "120";
                 string text_RR1 = "255";
                 string text_GG1 = "255";
                 string text_BB1 = "128";
@@ -433,7 +433,7 @@ namespace ElviDor
                 main_line[28] = "Memo1_Conf:closed*PosX:" + text_XXX.PadRight(5, ' ') +
                                                 "*PosY:" + text_YY1.PadRight(5, ' ') +
                                                 "*Widt:" + text_WWW.PadRight(5, ' ') +
-                                                "*Heig:" + text_YY2.PadRight(5, ' ') +
+                                                "*Heig:" + text_HHH.PadRight(5, ' ') +
                                                 "*tBcR:" + text_RR1.PadRight(3, ' ') +
                                                 "*tBcG:" + text_GG1.PadRight(3, ' ') +
                                                 "*tBcB:" + text_BB1.PadRight(3, ' ') +
@@ -452,7 +452,7 @@ namespace ElviDor
                 string text_X = fm2.Location.X.ToString();
                 string text_Y = fm2.Location.Y.ToString();
                 string text_W = fm2.Width.ToString();
-                string text_L = fm2.Height.ToString();
+                string text_H = fm2.Height.ToString();
 
                 if (int.Parse(text_X) < scrX)
                 {
@@ -479,9 +479,9 @@ namespace ElviDor
                 {
                     text_W = adMargeW.ToString().PadRight(5, ' ');
                 }
-                if (adMargeH < int.Parse(text_L))
+                if (adMargeH < int.Parse(text_H))
                 {
-                    text_L = adMargeH.ToString().PadRight(5, ' ');
+                    text_H = adMargeH.ToString().PadRight(5, ' ');
                 }
 
                 Color color_01 = fm2.textBox1.BackColor;
@@ -511,7 +511,7 @@ namespace ElviDor
                 main_line[30] = "Memo2_Conf:opened*PosX:" + text_X.PadRight(5, ' ') +
                                               "*PosY:" + text_Y.PadRight(5, ' ') +
                                               "*Widt:" + text_W.PadRight(5, ' ') +
-                                              "*Heig:" + text_L.PadRight(5, ' ') +
+                                              "*Heig:" + text_H.PadRight(5, ' ') +
                                               "*tBcR:" + text_R1.PadRight(3, ' ') +
                                               "*tBcG:" + text_G1.PadRight(3, ' ') +
                                               "*tBcB:" + text_B1.PadRight(3, ' ') +
@@ -532,7 +532,7 @@ namespace ElviDor
                 string text_XXX = "800";
                 string text_YY1 = "0";
                 string text_WWW = "300";
-                string text_YY2 = "120";
+                string text_HHH = "120";
                 string text_RR1 = "255";
                 string text_GG1 = "192";
                 string text_BB1 = "255";
@@ -544,7 +544,7 @@ namespace ElviDor
                 main_line[30] = "Memo2_Conf:closed*PosX:" + text_XXX.PadRight(5, ' ') +
                                                 "*PosY:" + text_YY1.PadRight(5, ' ') +
                                                 "*Widt:" + text_WWW.PadRight(5, ' ') +
-                                                "*Heig:" + text_YY2.PadRight(5, ' ') +
+                                                "*Heig:" + text_HHH.PadRight(5, ' ') +
                                                 "*tBcR:" + text_RR1.PadRight(3, ' ') +
                                                 "*tBcG:" + text_GG1.PadRight(3, ' ') +
                                                 "*tBcB:" + text_BB1.PadRight(3, ' ') +

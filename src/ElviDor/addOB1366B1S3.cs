@@ -19,8 +19,8 @@ namespace ElviDor
 {
 	public partial class addOB1366B1S3 : Form
 	{
-		private string[] main_line = new string[0x27];
-		private string[] main_subline = new string[0x27];
+		private string[] main_line = new string[39];
+		private string[] main_subline = new string[39];
 		// Memo 1 uses mdata[1..10], mText[1..3] and fSize1; memo 2 mdata[11..20], mText[4..6] and fSize2.
 		private int[] mdata = new int[21];
 		private string[] mText = new string[7];
@@ -372,15 +372,15 @@ namespace ElviDor
 				string fgg = tbx1FG.ToString();
 				string fgb = tbx1FB.ToString();
 				float fmSize = fm1.textBox1.Font.Size;
-				string Size = fmSize.ToString("F2");
-				string Name = fm1.textBox1.Font.Name;
+				string fontSize = fmSize.ToString("F2");
+				string fontName = fm1.textBox1.Font.Name;
 				string memoText = fm1.textBox1.Text;
 				// Line breaks become "$|" so the memo text stays on a single line of the settings
 				// file.
 				memoText = memoText.Replace("\r\n", "$|");
 				// Field widths (5 for geometry, 3 for colours, 6 for size) keep the record layout
 				// fixed; Name comes last because it has no fixed width.
-				main_line[28] = "Memo1_Conf:opened*PosX:" + posX.PadRight(5, ' ') + "*PosY:" + posY.PadRight(5, ' ') + "*Widt:" + width.PadRight(5, ' ') + "*Heig:" + height.PadRight(5, ' ') + "*tBcR:" + bgr.PadRight(3, ' ') + "*tBcG:" + bgg.PadRight(3, ' ') + "*tBcB:" + bgb.PadRight(3, ' ') + "*tFcR:" + fgr.PadRight(3, ' ') + "*tFcG:" + fgg.PadRight(3, ' ') + "*tFcB:" + fgb.PadRight(3, ' ') + "*Size:" + Size.PadRight(6, ' ') + "*Name:" + Name;
+				main_line[28] = "Memo1_Conf:opened*PosX:" + posX.PadRight(5, ' ') + "*PosY:" + posY.PadRight(5, ' ') + "*Widt:" + width.PadRight(5, ' ') + "*Heig:" + height.PadRight(5, ' ') + "*tBcR:" + bgr.PadRight(3, ' ') + "*tBcG:" + bgg.PadRight(3, ' ') + "*tBcB:" + bgb.PadRight(3, ' ') + "*tFcR:" + fgr.PadRight(3, ' ') + "*tFcG:" + fgg.PadRight(3, ' ') + "*tFcB:" + fgb.PadRight(3, ' ') + "*Size:" + fontSize.PadRight(6, ' ') + "*Name:" + fontName;
 				main_line[29] = "Memo1_Text:" + memoText;
 				// Close and Dispose come only after every property has been read; reading after
 				// Dispose would fail.
@@ -441,11 +441,11 @@ namespace ElviDor
 				string fgg = tbx1FG.ToString();
 				string fgb = tbx1FB.ToString();
 				float fmSize = fm2.textBox1.Font.Size;
-				string Size = fmSize.ToString("F2");
-				string Name = fm2.textBox1.Font.Name;
+				string fontSize = fmSize.ToString("F2");
+				string fontName = fm2.textBox1.Font.Name;
 				string memoText = fm2.textBox1.Text;
 				memoText = memoText.Replace("\r\n", "$|");
-				main_line[30] = "Memo2_Conf:opened*PosX:" + posX.PadRight(5, ' ') + "*PosY:" + posY.PadRight(5, ' ') + "*Widt:" + width.PadRight(5, ' ') + "*Heig:" + height.PadRight(5, ' ') + "*tBcR:" + bgr.PadRight(3, ' ') + "*tBcG:" + bgg.PadRight(3, ' ') + "*tBcB:" + bgb.PadRight(3, ' ') + "*tFcR:" + fgr.PadRight(3, ' ') + "*tFcG:" + fgg.PadRight(3, ' ') + "*tFcB:" + fgb.PadRight(3, ' ') + "*Size:" + Size.PadRight(6, ' ') + "*Name:" + Name;
+				main_line[30] = "Memo2_Conf:opened*PosX:" + posX.PadRight(5, ' ') + "*PosY:" + posY.PadRight(5, ' ') + "*Widt:" + width.PadRight(5, ' ') + "*Heig:" + height.PadRight(5, ' ') + "*tBcR:" + bgr.PadRight(3, ' ') + "*tBcG:" + bgg.PadRight(3, ' ') + "*tBcB:" + bgb.PadRight(3, ' ') + "*tFcR:" + fgr.PadRight(3, ' ') + "*tFcG:" + fgg.PadRight(3, ' ') + "*tFcB:" + fgb.PadRight(3, ' ') + "*Size:" + fontSize.PadRight(6, ' ') + "*Name:" + fontName;
 				main_line[31] = "Memo2_Text:" + memoText;
 				fm2.Close();
 				fm2.Dispose();
@@ -460,7 +460,7 @@ namespace ElviDor
 			string filePath = Path.Combine(baseDirectory, "configPLUS260K.ini");
 			// Only main_line[1] to [37] are written, 37 lines in order. Element 0 is not saved,
 			// and the file is fully rewritten.
-			string[] lines = new string[37]
+			string[] lines = new string[]
 			{
 				main_line[1],
 				main_line[2],

@@ -102,9 +102,9 @@ namespace KenKenTyu100
                 {
                     g.CopyFromScreen(bounds.Location, new Point(0, 0), bmp.Size);
                 }
-                string configFile = Path.Combine(basePath, "imgPS.jpg");
-                bmp.Save(configFile, ImageFormat.Jpeg);
-                pictureBox3.ImageLocation = configFile;
+                string captureFile = Path.Combine(basePath, "imgPS.jpg");
+                bmp.Save(captureFile, ImageFormat.Jpeg);
+                pictureBox3.ImageLocation = captureFile;
                 if (mot_Comb10 == 1)
                 {
                     try

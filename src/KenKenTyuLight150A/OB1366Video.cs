@@ -1,6 +1,5 @@
 using AxWMPLib;
 using KenKenTyu100;
-using KenKenTyuLight150A;
 using KenKenTyuPLUS260E4;
 using KenKenTyuPLUS260G;
 using KenKenTyuPLUS260G11;
@@ -17,8 +16,8 @@ namespace KenKenTyuLight150A
 {
     public partial class OB1366Video : Form
     {
-        private string[] main_line = new string[0x27];
-        private string[] main_subline = new string[0x27];
+        private string[] main_line = new string[39];
+        private string[] main_subline = new string[39];
         // Memo 1 uses mdata[1..10], mText[1..3] and fSize1; memo 2 mdata[11..20], mText[4..6] and fSize2.
         private int[] mdata = new int[21];
         private string[] mText = new string[7];
@@ -301,14 +300,13 @@ namespace KenKenTyuLight150A
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
                     g.CopyFromScreen(new Point(x, y), new Point(0, 0), bmp.Size);
-                    g.Dispose();
                     string startupPath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
-                    string configFile = Path.Combine(startupPath, "imgPS.jpg");
-                    string fl = Path.Combine(up_path, "番号案内.jpg");
+                    string captureFile = Path.Combine(startupPath, "imgPS.jpg");
+                    string phoneFile = Path.Combine(up_path, "番号案内.jpg");
                     // The local copy is always written, whatever mot_Comb10 is, because
                     // pictureBox3 in this window shows it.
-                    bmp.Save(configFile, ImageFormat.Jpeg);
-                    pictureBox3.ImageLocation = configFile;
+                    bmp.Save(captureFile, ImageFormat.Jpeg);
+                    pictureBox3.ImageLocation = captureFile;
                     // Only when mot_Comb10 is 1 is the image also written to up_path for phone
                     // viewing. button1005_Click sets mot_Comb10 to 0 when iCount is 1, which turns
                     // this step off.
@@ -316,7 +314,7 @@ namespace KenKenTyuLight150A
                     {
                         try
                         {
-                            bmp.Save(fl, ImageFormat.Jpeg);
+                            bmp.Save(phoneFile, ImageFormat.Jpeg);
                         }
                         catch (Exception)
                         {
@@ -352,17 +350,16 @@ namespace KenKenTyuLight150A
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
                     g.CopyFromScreen(new Point(x, y), new Point(0, 0), bmp.Size);
-                    g.Dispose();
                     string startupPath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
-                    string configFile = Path.Combine(startupPath, "imgPS.jpg");
-                    string fl = Path.Combine(up_path, "番号案内.jpg");
-                    bmp.Save(configFile, ImageFormat.Jpeg);
-                    pictureBox3.ImageLocation = configFile;
+                    string captureFile = Path.Combine(startupPath, "imgPS.jpg");
+                    string phoneFile = Path.Combine(up_path, "番号案内.jpg");
+                    bmp.Save(captureFile, ImageFormat.Jpeg);
+                    pictureBox3.ImageLocation = captureFile;
                     if (mot_Comb10 == 1)
                     {
                         try
                         {
-                            bmp.Save(fl, ImageFormat.Jpeg);
+                            bmp.Save(phoneFile, ImageFormat.Jpeg);
                         }
                         catch (Exception)
                         {
@@ -974,13 +971,13 @@ namespace KenKenTyuLight150A
         private void button1022_Click(object sender, EventArgs e)
         {
             string startupPath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
-            string fo = Path.Combine(startupPath, "scrTyu");
-            string configFile = Path.Combine(fo, "scrTyu015.exe");
+            string folder = Path.Combine(startupPath, "scrTyu");
+            string exeFile = Path.Combine(folder, "scrTyu015.exe");
             try
             {
                 // 外部プログラムを実行
                 ProcessStartInfo pInfo = new ProcessStartInfo();
-                pInfo.FileName = configFile;
+                pInfo.FileName = exeFile;
                 // Any failure to start the program, such as a missing file, is ignored without a
                 // message.
                 Process.Start(pInfo);
@@ -1166,11 +1163,11 @@ namespace KenKenTyuLight150A
             if (mot_Comb10 == 1 && iCount != 1)
             {
                 string startupPath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
-                string config_Unit = Path.Combine(startupPath, "direction_board.jpg");
-                string configFile = Path.Combine(up_path, "番号案内.jpg");
+                string sourceFile = Path.Combine(startupPath, "direction_board.jpg");
+                string destFile = Path.Combine(up_path, "番号案内.jpg");
                 try
                 {
-                    File.Copy(config_Unit, configFile, true);
+                    File.Copy(sourceFile, destFile, true);
                 }
                 catch (Exception)
                 {

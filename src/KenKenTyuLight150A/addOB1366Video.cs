@@ -9,8 +9,8 @@ namespace KenKenTyuLight150A
 {
     public partial class addOB1366Video : Form
     {
-        private string[] main_line = new string[0x27];
-        private string[] main_subline = new string[0x27];
+        private string[] main_line = new string[39];
+        private string[] main_subline = new string[39];
         // Memo 1 uses mdata[1..10], mText[1..3] and fSize1; memo 2 mdata[11..20], mText[4..6] and fSize2.
         private int[] mdata = new int[21];
         private string[] mText = new string[7];
@@ -375,7 +375,7 @@ namespace KenKenTyuLight150A
         }
 
 
-        #region button1007memoL_Click
+        #region button1015memoL_Click
         //メモ標準定期形
         private void button1015_Click(object sender, EventArgs e)
         {
@@ -474,7 +474,7 @@ namespace KenKenTyuLight150A
         #endregion
 
 
-        #region button1008memoR_Click
+        #region button1016memoR_Click
         //メモ標準定期形
         private void button1016_Click(object sender, EventArgs e)
         {
@@ -886,17 +886,17 @@ namespace KenKenTyuLight150A
             //exe実行ファイルと同じ場所にある「scrTyu」フォルダに入っている　scrTyu015.exe　を呼び出す方式
 
             string exeDir = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
-            string configFolder = Path.Combine(exeDir, @"scrTyu");
+            string folder = Path.Combine(exeDir, @"scrTyu");
 
             //①起動するファイル
-            string savePath = Path.Combine(configFolder, @"scrTyu015.exe");
+            string exeFile = Path.Combine(folder, @"scrTyu015.exe");
 
             // Launch failures are ignored, including a missing scrTyu015.exe.
             try
             {
-                System.Diagnostics.ProcessStartInfo omdl = new System.Diagnostics.ProcessStartInfo();
-                omdl.FileName = savePath;
-                System.Diagnostics.Process.Start(omdl);
+                System.Diagnostics.ProcessStartInfo pInfo = new System.Diagnostics.ProcessStartInfo();
+                pInfo.FileName = exeFile;
+                System.Diagnostics.Process.Start(pInfo);
             }
             catch (Exception ex) { 
 
@@ -1161,9 +1161,9 @@ namespace KenKenTyuLight150A
 
 
             //設定画面を開く
-            KenKenTyu100.ConfigBoard fm2 = new KenKenTyu100.ConfigBoard();
-            fm2.ShowDialog(this);
-            fm2.Dispose();
+            KenKenTyu100.ConfigBoard configBoard = new KenKenTyu100.ConfigBoard();
+            configBoard.ShowDialog(this);
+            configBoard.Dispose();
 
             main_textRead();
             main_readdataSet();
@@ -1353,14 +1353,14 @@ namespace KenKenTyuLight150A
             {
                 string exeDir = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
                 
-                string savePath0I = Path.Combine(exeDir, @"direction_board.jpg");
-                string save1bck = Path.Combine(up_path, @"番号案内.jpg");
+                string sourceFile = Path.Combine(exeDir, @"direction_board.jpg");
+                string destFile = Path.Combine(up_path, @"番号案内.jpg");
 
                 try
                 {
                     // The copy overwrites any existing file. If it fails, a message is shown and
                     // the form still closes.
-                    File.Copy(savePath0I, save1bck, true);
+                    File.Copy(sourceFile, destFile, true);
 
                 }
                 catch (Exception ex)
