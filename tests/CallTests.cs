@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using KenKenTyu100;
 using Xunit;
 
-// Jobs 2 and 3: calling a number, its blink and capture, and finishing it.
+// Calling a number, its blink and capture, and finishing it.
 public class CallTests : BoardTest
 {
     [Theory]

@@ -7,7 +7,7 @@ using KenKenTyuPLUS260E4;
 using KenKenTyuPLUS260G;
 using Xunit;
 
-// Jobs 11 and 15: memos kept across a restart, and the patient display.
+// Memos kept across a restart, and the patient display.
 public class MemoAndDisplayTests : BoardTest
 {
     [Theory]

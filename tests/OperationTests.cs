@@ -7,7 +7,8 @@ using KenKenTyu100;
 using KenKenTyuPLUS260G;
 using Xunit;
 
-// Jobs 4 to 10 and 12 to 14: the board's other buttons.
+// The board's other buttons: bulk clear, waiting time, chime, settings, exit, clipboard,
+// screenshot, video, mask and lamp.
 public class OperationTests : BoardTest
 {
     private string WaitingTimeShown(Type type)

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using KenKenTyu100;
 using Xunit;
 
-// Job 1: the splash checks the files, reads the settings, starts the helper and opens the board.
+// Start-up: the splash checks the files, reads the settings, starts the helper and opens the board.
 public class StartupTests : BoardTest
 {
     private static int Helpers()
