@@ -152,7 +152,6 @@ namespace KenKenTyu100
                 // fewer than 27 lines leaves this slot null, and the call throws
                 // NullReferenceException.
                 this.run_SilentP = this.main_subline[27].Substring(0, 1);
-                reader.Close();
             }
         }
 
